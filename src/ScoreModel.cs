@@ -4,7 +4,7 @@ public class ScoreModel
 	{
 	}
 	/// <summary>
-	/// Reset to zero by GameOverUI only when replaying at the New level.
+	/// Reset to zero only when a New game starts, by GameOverUI's ReplayBtn or HomePageUI's NewBtn.
 	/// </summary>
 	public int deadCount { get; set; }
 	public int jumpCunt { get; set; }
