@@ -59,4 +59,28 @@ public static class Play
     {
         return Find(name).GetComponent<T>();
     }
+
+    public static string Text(string name)
+    {
+        return Get<UILabel>(name).text;
+    }
+
+    //吃了星星之后碰该层尽头的侧边，上一层并落在新一层的墙上；prefix 为 "Home" 时是主页
+    public static void Up(string prefix)
+    {
+        Do("touch " + prefix + (Config.index % 2 == 0 ? "RightObj" : "LeftObj"));
+        Do("touch " + prefix + (Config.index % 2 == 0 ? "LeftSide" : "RightSide"));
+    }
+
+    //主页上吃星星直到按钮出现，点它，再走出过渡页进入第 1 关
+    public static void Start(string button)
+    {
+        Do("touch HomeStar");
+        while (!Find(button).activeSelf)
+        {
+            Up("Home");
+            Do("touch HomeStar");
+        }
+        Do("click " + button, "wait 0.1", "touch GuoduExit", "wait 0.6", "touch LeftSide");
+    }
 }

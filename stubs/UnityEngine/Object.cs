@@ -9,10 +9,13 @@ namespace UnityEngine
     {
         public string name;
 
-        //在本帧结束时销毁
+        //在本帧结束时销毁；null 不做什么
         public static void Destroy(Object obj)
         {
-            PlayerLoop.destroyed.Add(obj);
+            if (obj != null)
+            {
+                PlayerLoop.destroyed.Add(obj);
+            }
         }
 
         //复制一个物体及其组件，放在场景根部
