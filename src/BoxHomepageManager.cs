@@ -219,6 +219,8 @@ public class BoxHomepageManager : MonoBehaviour {
         BoxColliderShift();
         //设置位置
         transform.localPosition = Config.boxPosition[Config.index];
+        //添加刚体
+        StartCoroutine(AddRigidbody());
 
         //侦测器会攻击时候显示花掉,所以开启侦测器
         transform.GetChild(0).GetComponent<BoxCollider2D>().enabled = true;

@@ -21,7 +21,13 @@ public class GamePlayUI : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
+		//和过渡页一样，按开始的语言选字体
+		Font font = ComponentFactory.localization.startingLanguage.Equals("Chinese") ? chineseFont : englishFont;
+		GameObject[] labels = {tips1, tips2, tips3, tips4, tips5, liftName, deadName};
+		for (int i = 0; i < labels.Length; i++)
+		{
+			labels[i].GetComponent<UILabel>().trueTypeFont = font;
+		}
 	}
 	
 	// Update is called once per frame

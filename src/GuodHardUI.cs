@@ -14,6 +14,16 @@ public class GuodHardUI : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
+        if (ComponentFactory.localization.startingLanguage.Equals("Chinese"))
+        {
+            tips1.GetComponent<UILabel>().trueTypeFont = chineseFont;
+            tips2.GetComponent<UILabel>().trueTypeFont = chineseFont;
+        }
+        else
+        {
+            tips1.GetComponent<UILabel>().trueTypeFont = englishFont;
+            tips2.GetComponent<UILabel>().trueTypeFont = englishFont;
+        }
 	
 	}
 	

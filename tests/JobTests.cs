@@ -22,6 +22,8 @@ public class JobTests
         Play.Do("wait 0.5", "touch HomeLeftObj");
         Assert.Equal(1, Config.index);
         Assert.InRange(Scene.homeBox.transform.localPosition.x, 435f, 444f);
+        Play.Do("wait 0.2", "touch HomeRightSide");
+        Assert.Equal(0.2f, Scene.homeBox.GetComponent<Rigidbody2D>().gravityScale);
         Play.Do("touch HomeStar", "touch HomeLeftObj");
         Assert.Equal(2, Config.index);
         Assert.True(Play.Find("NewBtn").activeSelf);
@@ -38,6 +40,19 @@ public class JobTests
         Assert.Equal(ScreenMode.GamePlay, Config.curScreenMode);
         Assert.Equal("ChineseFont", Play.Get<UILabel>("Tips1").trueTypeFont.name);
         Assert.Equal("ChineseFont", Play.Get<UILabel>("Tips2").trueTypeFont.name);
+        foreach (string label in new string[] { "Tip1", "Tip5", "LifeName", "DeadName" })
+        {
+            Assert.Equal("ChineseFont", Play.Get<UILabel>(label).trueTypeFont.name);
+        }
+    }
+
+    [Fact]
+    public void HardIntroPageTipsTakeTheEnglishFont()
+    {
+        Play.Launch();
+        Play.Start("HardBtn");
+        Assert.Equal("EnglishFont", Program.Find("GuoduHard", false).transform.Find("Tips1").GetComponent<UILabel>().trueTypeFont.name);
+        Assert.Equal("EnglishFont", Program.Find("GuoduHard", false).transform.Find("Tips2").GetComponent<UILabel>().trueTypeFont.name);
     }
 
     [Theory]
