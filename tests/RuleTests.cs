@@ -75,4 +75,19 @@ public class RuleTests
         Play.Do("tap 320 1000");
         Assert.Equal(1, Config.scoreModel.jumpCunt);
     }
+
+    [Fact]
+    public void PickupOnLevelTwoRaisesItsDoorAndTurnsItsColliderOn()
+    {
+        Play.Launch();
+        Play.Start("NewBtn");
+        for (int floor = 0; floor < 5; floor++)
+        {
+            Play.Do("touch Star");
+            Play.Up("");
+        }
+        Play.Do("wait 0.6", "touch SmallBox", "wait 0.3");
+        Assert.Equal(313.67f, Play.Find("Door").transform.localPosition.y, 3);
+        Assert.True(Play.Get<BoxCollider2D>("Door").enabled);
+    }
 }

@@ -7,8 +7,8 @@ namespace UnityEngine
     public static class Time
     {
         //按 timeScale 缩放的时间
-        public static float time;
-        public static float deltaTime;
+        public static float time { get; internal set; }
+        public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
     }
 
@@ -19,7 +19,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 mousePosition;
+        public static Vector3 mousePosition { get; internal set; }
         internal static bool mouseUp;
         internal static bool spaceDown;
 
