@@ -287,8 +287,8 @@ public class LevelManager : MonoBehaviour {
 		}
 		
 		int deadTotal=PlayerPrefs.GetInt(ElementTag.DeadTotalCount.ToString(),0);
-		// Hard adds exactly one to the total each run, whatever deadCount holds.
-		deadTotal=deadTotal+1;
+		// As in Easy and Normal, the lives lost are the life total minus the lives remaining.
+		deadTotal=deadTotal+(Config.hardLife-Config.scoreModel.deadCount);
 		PlayerPrefs.SetInt(ElementTag.DeadTotalCount.ToString(),deadTotal);
 		
 		int jumpTotal=PlayerPrefs.GetInt(ElementTag.JumpTotalCount.ToString(),0);
