@@ -312,8 +312,6 @@ public class LevelManager : MonoBehaviour {
 		TweenAlpha.Begin(whiteBg,0.25f,1f);
 		yield return new WaitForSeconds(0.25f);
 
-		int level=PlayerPrefs.GetInt(ElementTag.Level.ToString(),0);
-
 		Config.curScreenMode=ScreenMode.GameOver;
 
 		levelText.SetActive(false);
