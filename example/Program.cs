@@ -140,7 +140,7 @@ public static class Program
         return text.ToString();
     }
 
-    //时间、界面、难度、关卡、层、deadCount、jumpCunt、方块的局部位置和 speedUp
+    //时间、界面、难度、关卡、层、deadCount、jumpCount、方块的局部位置和 speedUp
     public static string Status()
     {
         bool home = Config.curScreenMode == ScreenMode.HomePage;
@@ -148,7 +148,7 @@ public static class Program
         float speedUp = home ? box.GetComponent<BoxHomepageManager>().speedUp : box.GetComponent<BoxManager>().speedUp;
         return "[" + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + "s] " + Config.curScreenMode + " " + Config.curGameLevel
             + " level " + (PlayerPrefs.GetInt(ElementTag.Level.ToString(), 0) + 1) + "/15 floor " + Config.index
-            + " dead " + Config.scoreModel.deadCount + " jumps " + Config.scoreModel.jumpCunt
+            + " dead " + Config.scoreModel.deadCount + " jumps " + Config.scoreModel.jumpCount
             + " box " + Point(box.transform.localPosition) + " speed " + Format(speedUp);
     }
 

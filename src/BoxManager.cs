@@ -117,7 +117,7 @@ public class BoxManager : MonoBehaviour {
                             if (transform.GetComponent<Rigidbody2D>() != null)
                             {
                                 // Counted only when the force is actually applied.
-                                Config.scoreModel.jumpCunt++;
+                                Config.scoreModel.jumpCount++;
                                 transform.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, this.forceY));
                             }
                         }

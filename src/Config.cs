@@ -35,7 +35,7 @@ public class Config : MonoBehaviour {
     };
 
     /// <summary>
-    /// Shared by all scenes. BoxManager adds to jumpCunt on every applied jump.
+    /// Shared by all scenes. BoxManager adds to jumpCount on every applied jump.
     /// </summary>
     public static ScoreModel scoreModel = new ScoreModel();
 

@@ -203,7 +203,7 @@ public class LevelManager : MonoBehaviour {
 		PlayerPrefs.SetInt(ElementTag.DeadTotalCount.ToString(),deadTotal);
 
 		int jumpTotal=PlayerPrefs.GetInt(ElementTag.JumpTotalCount.ToString(),0);
-		jumpTotal=jumpTotal+Config.scoreModel.jumpCunt;
+		jumpTotal=jumpTotal+Config.scoreModel.jumpCount;
 		PlayerPrefs.SetInt(ElementTag.JumpTotalCount.ToString(),jumpTotal);
 
 		levelText.SetActive(false);
@@ -248,7 +248,7 @@ public class LevelManager : MonoBehaviour {
 		PlayerPrefs.SetInt(ElementTag.DeadTotalCount.ToString(),deadTotal);
 		
 		int jumpTotal=PlayerPrefs.GetInt(ElementTag.JumpTotalCount.ToString(),0);
-		jumpTotal=jumpTotal+Config.scoreModel.jumpCunt;
+		jumpTotal=jumpTotal+Config.scoreModel.jumpCount;
 		PlayerPrefs.SetInt(ElementTag.JumpTotalCount.ToString(),jumpTotal);
 		
 		levelText.SetActive(false);
@@ -292,7 +292,7 @@ public class LevelManager : MonoBehaviour {
 		PlayerPrefs.SetInt(ElementTag.DeadTotalCount.ToString(),deadTotal);
 		
 		int jumpTotal=PlayerPrefs.GetInt(ElementTag.JumpTotalCount.ToString(),0);
-		jumpTotal=jumpTotal+Config.scoreModel.jumpCunt;
+		jumpTotal=jumpTotal+Config.scoreModel.jumpCount;
 		PlayerPrefs.SetInt(ElementTag.JumpTotalCount.ToString(),jumpTotal);
 		
 		levelText.SetActive(false);
@@ -328,7 +328,7 @@ public class LevelManager : MonoBehaviour {
 		PlayerPrefs.SetInt(ElementTag.DeadTotalCount.ToString(),deadTotal);
 
 		int jumpTotal=PlayerPrefs.GetInt(ElementTag.JumpTotalCount.ToString(),0);
-		jumpTotal=jumpTotal+Config.scoreModel.jumpCunt;
+		jumpTotal=jumpTotal+Config.scoreModel.jumpCount;
 		PlayerPrefs.SetInt(ElementTag.JumpTotalCount.ToString(),jumpTotal);
 
 		Init();
@@ -580,7 +580,7 @@ public class LevelManager : MonoBehaviour {
 		ComponentFactory.boxManager.speedUp=0.4f;
 		ComponentFactory.boxManager.forceY=40f;
 		
-		Config.scoreModel.jumpCunt=0;
+		Config.scoreModel.jumpCount=0;
 
 		levelText.SetActive(false);
 		deadCount.SetActive(false);

@@ -7,5 +7,5 @@ public class ScoreModel
 	/// Reset to zero only when a New game starts, by GameOverUI's ReplayBtn or HomePageUI's NewBtn.
 	/// </summary>
 	public int deadCount { get; set; }
-	public int jumpCunt { get; set; }
+	public int jumpCount { get; set; }
 }

@@ -78,10 +78,10 @@ public class JobTests
         Play.Launch();
         Play.Start("NewBtn");
         Play.Do("tap");
-        Assert.Equal(1, Config.scoreModel.jumpCunt);
+        Assert.Equal(1, Config.scoreModel.jumpCount);
         Assert.Equal(40f, Scene.box.GetComponent<Rigidbody2D>().velocity.y);
         Play.Do("leave DangBan", "wait 0.1", "space");
-        Assert.Equal(1, Config.scoreModel.jumpCunt);
+        Assert.Equal(1, Config.scoreModel.jumpCount);
         Assert.NotEqual(0f, Box.localRotation.eulerAngles.z);
         Play.Do("touch DangBan");
         Assert.Equal(20.79601f, Scene.box.GetComponent<BoxCollider2D>().size.y);

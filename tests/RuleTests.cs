@@ -69,11 +69,11 @@ public class RuleTests
         Play.Do("touch HomeStar");
         Play.Up("Home");
         Play.Do("touch HomeStar", "click NewBtn", "wait 0.1", "tap");
-        Assert.Equal(0, Config.scoreModel.jumpCunt);
+        Assert.Equal(0, Config.scoreModel.jumpCount);
         Play.Do("touch GuoduExit", "wait 0.6", "touch LeftSide", "tap 320 1130", "space");
-        Assert.Equal(0, Config.scoreModel.jumpCunt);
+        Assert.Equal(0, Config.scoreModel.jumpCount);
         Play.Do("tap 320 1000");
-        Assert.Equal(1, Config.scoreModel.jumpCunt);
+        Assert.Equal(1, Config.scoreModel.jumpCount);
     }
 
     [Fact]
