@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-//design.md 的每个工作一个测试
+//游戏的每个工作一个测试
 public class JobTests
 {
     private static Transform Box
